@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class WeaponBehavior : MonoBehaviour {
+
+	// The score shown on the HUD.
+	public static int count;
+}
