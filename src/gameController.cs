@@ -22,7 +22,7 @@ public static gameController instance;
 
     public Text score;
 
-	public static int maakiAnkh;
+	public static int enemyCount;
 	// Use this for initialization
 	void Start ()
     {
@@ -30,7 +30,7 @@ public static gameController instance;
 
 
         // Both counters take mainmenu.totalEnemy_ as it stands when the scene starts.
-        maakiAnkh = mainmenu.totalEnemy_;
+        enemyCount = mainmenu.totalEnemy_;
 
 
         AdsManager admanager = AdsManager.defaultManager;

@@ -36,7 +36,7 @@ public class GameTests
 		Assert.False(ads.bannerUp);
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(7, gameController.total_);
-		Assert.Equal(7, gameController.maakiAnkh);
+		Assert.Equal(7, gameController.enemyCount);
 	}
 
 	[Fact]
