@@ -33,9 +33,7 @@ public static gameController instance;
         enemyCount = mainmenu.totalEnemy_;
 
 
-        AdsManager admanager = AdsManager.defaultManager;
-
-        admanager.HideBanner();
+        AdsManager.defaultManager.HideBanner();
 
 
 
@@ -200,30 +198,26 @@ public static gameController instance;
 	}
 	public void resume()
 	{
-		AdsManager admanager = AdsManager.defaultManager;
-		admanager.HideBanner();
+		AdsManager.defaultManager.HideBanner();
 		Time.timeScale=1;
 		main_menu[2].SetActive(false);
 	}
 	public void restart()
 	{
-		AdsManager admanager = AdsManager.defaultManager;
-		admanager.HideBanner();
+		AdsManager.defaultManager.HideBanner();
 		Time.timeScale=1;
 		SceneManager.LoadScene(SceneManager.GetActiveScene().name);
 	}
 	public void nextlevel()
 	{
-		AdsManager admanager = AdsManager.defaultManager;
-		admanager.HideBanner();
+		AdsManager.defaultManager.HideBanner();
 		PlayerPrefs.SetInt("levelsmenu", 1);
 		SceneManager.LoadScene(1);
 	}
 
 	public void home()
 	{
-		AdsManager admanager = AdsManager.defaultManager;
-		admanager.HideBanner();
+		AdsManager.defaultManager.HideBanner();
 		SceneManager.LoadScene(0);
 	}
 	public void headsound()
